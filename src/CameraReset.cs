@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class CameraReset : MonoBehaviour
+{
+    GameObject Mirror, Room, DirectionalLight, CopyCube, player, Stimulus;
+    // Start is called before the first frame update
+    void Start()
+    {
+        player = GameObject.Find("MainCameraParent");
+    }
+
+    // Update is called once per frame
+    void Update() 
+    {
+        if(Input.GetKeyDown(KeyCode.Tab))
+        {
+            // Zeroing first makes the child's world position equal its offset from the parent, so
+            // the next step cancels that offset and puts the child at the world origin.
+            player.transform.position = new Vector3(0, 0, 0);
+            Transform test = player.transform.GetChild(0);
+            player.transform.position = -test.position;
+        }
+    }
+}
