@@ -76,8 +76,7 @@ public class GenerateStimuli : MonoBehaviour
             }
 
             float scale2 = 1.4f;
-            // 1.4 times 0.14 gives 0.196 per metre, so this ball grows slightly more slowly than
-            // ball1.
+            // 1.4 times 0.14 gives 0.196 per metre, so this ball grows slightly faster than ball1.
             float tmp2 = (player.transform.position - ball2.transform.position).magnitude*scale2*.14f;
             ball2.transform.localScale = new Vector3(1,1,1) * tmp2;
             rend = ball2.GetComponent<Renderer>();

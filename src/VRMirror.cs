@@ -19,14 +19,14 @@ public class VRMirror : MonoBehaviour
     void Update()
     {
         if(Input.GetKeyDown(KeyCode.M)){
-            // Each switch nudges the text by 1.2 units, along z one way and along x the other, so
-            // its position drifts over repeated toggles.
+            // Each switch moves the text 1.2 units along z: nearer in mirror mode, back in following
+            // mode.
             if(mode == true){
                 face.transform.position = face.transform.position - new Vector3(0f,0f,1.2f);
                 mode = false;
             }
             else{
-                 face.transform.position = face.transform.position - new Vector3(-1.2f,0f,0f);
+                 face.transform.position = face.transform.position - new Vector3(0f,0f,-1.2f);
                 mode = true;
 
             }
