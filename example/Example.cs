@@ -39,6 +39,7 @@ public static class Example
     {
         LayOut();
         Console.WriteLine("One frame a line: type its keys (F Tab S P R M), then Enter.");
+        var camera = GameObject.Find("Main Camera").GetComponent<Camera>();
         var sinceLastFrame = Stopwatch.StartNew();
         for (string line; (line = Console.ReadLine()) != null;)
         {
@@ -52,7 +53,6 @@ public static class Example
                 Console.WriteLine($"{thing.name}: position {thing.transform.position} rotation {thing.transform.rotation.eulerAngles} scale {thing.transform.localScale}"
                     + (renderer == null ? "" : renderer.enabled ? " shown" : " hidden"));
             }
-            var camera = GameObject.Find("Main Camera").GetComponent<Camera>();
             Console.WriteLine($"positional tracking off: {InputTracking.disablePositionalTracking}; camera's auto tracking off: {XRDevice.autoTrackingOff.Contains(camera)}");
         }
     }
