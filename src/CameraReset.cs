@@ -16,7 +16,7 @@ public class CameraReset : MonoBehaviour
         {
             // Zeroing first makes the child's world position equal its offset from the parent, so
             // the next step cancels that offset and puts the child at the world origin.
-            player.transform.position = new Vector3(0, 0, 0);
+            player.transform.position = Vector3.zero;
             Transform test = player.transform.GetChild(0);
             player.transform.position = -test.position;
         }

@@ -33,7 +33,7 @@ public class JobTests
     {
         Engine.Frame(0.1f, KeyCode.F);
         Engine.Frame(0.1f, KeyCode.Tab);
-        Near(new Vector3(0, 0, 0), Find("Main Camera").position);
+        Near(Vector3.zero, Find("Main Camera").position);
     }
 
     [Fact]

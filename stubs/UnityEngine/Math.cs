@@ -11,6 +11,9 @@ namespace UnityEngine
 
         public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
+        public static Vector3 zero => default;
+        public static Vector3 one => new Vector3(1, 1, 1);
+
         internal Vector3(Numerics.Vector3 v) : this(v.X, v.Y, v.Z) { }
         internal Numerics.Vector3 numerics => new Numerics.Vector3(x, y, z);
         public float magnitude => numerics.Length();
