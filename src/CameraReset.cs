@@ -17,8 +17,7 @@ public class CameraReset : MonoBehaviour
             // Zeroing first makes the child's world position equal its offset from the parent, so
             // the next step cancels that offset and puts the child at the world origin.
             player.transform.position = Vector3.zero;
-            Transform test = player.transform.GetChild(0);
-            player.transform.position = -test.position;
+            player.transform.position = -player.transform.GetChild(0).position;
         }
     }
 }

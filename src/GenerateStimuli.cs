@@ -62,8 +62,8 @@ public class GenerateStimuli : MonoBehaviour
             float scale=.2f;
             // Size grows linearly with distance: 0.16 per metre, e.g. 5 m away gives a scale of
             // 0.8.
-            float tmp = (player.transform.position - ball1.transform.position).magnitude*scale*.8f;
-            ball1.transform.localScale = Vector3.one * tmp;
+            float size = (player.transform.position - ball1.transform.position).magnitude*scale*.8f;
+            ball1.transform.localScale = Vector3.one * size;
 
             Renderer rend = ball1.GetComponent<Renderer>();
 
@@ -77,8 +77,8 @@ public class GenerateStimuli : MonoBehaviour
 
             float scale2 = 1.4f;
             // 1.4 times 0.14 gives 0.196 per metre, so this ball grows slightly faster than ball1.
-            float tmp2 = (player.transform.position - ball2.transform.position).magnitude*scale2*.14f;
-            ball2.transform.localScale = Vector3.one * tmp2;
+            float size2 = (player.transform.position - ball2.transform.position).magnitude*scale2*.14f;
+            ball2.transform.localScale = Vector3.one * size2;
             rend = ball2.GetComponent<Renderer>();
             if(rend.bounds.size.x < .5){
                 ball2.transform.localScale = new Vector3(.46f,.46f,.46f);
